@@ -194,6 +194,11 @@ namespace CPSO.Forms
             this.Close();
         }
 
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
         private void pgData_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
             RBFMorphing.ViewImportFile viewFile = null;
@@ -290,6 +295,7 @@ namespace CPSO.Forms
             this.btnCancel.TabIndex = 2;
             this.btnCancel.Text = "取消";
             this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // FrmRBFMorphAdd
             // 
