@@ -24,7 +24,7 @@ namespace CPSO.Tests
             controller.Form.OpenMesh(DataPath("mesh.inp"));
             var menu = controller.Form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "RBF变形");
             menu.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == menuText).PerformClick();
-            return Application.OpenForms.OfType<FrmRBFMorphAdd>().Single();
+            return Application.OpenForms.OfType<FrmRBFMorphAdd>().Last();
         }
 
         private static void Set(Form dialog, string property, string value)

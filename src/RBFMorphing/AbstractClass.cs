@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
 using CaeMesh;
 
@@ -22,7 +21,6 @@ namespace RBFMorphing
         /// <summary>
         ///     The coordinates x, y, z of each node of the source.
         /// </summary>
-        [Browsable(false)]
         public List<double[]> Nodes { get; } = new List<double[]>();
 
         public int Length => Nodes.Count;
