@@ -91,6 +91,20 @@ namespace CPSO.Tests
         }
 
         [Fact]
+        public void OkWithoutAMeshAddsNothing()
+        {
+            var controller = new Controller();
+            FrmRBFMorphAdd dialog = OpenDialog(controller, "添加零件");
+            Set(dialog, "Name", "Left");
+            controller.Model.Mesh = null;
+            Click(dialog, "btnOk");
+
+            Assert.Empty(Sources(controller));
+            Assert.True(dialog.IsDisposed);
+            controller.Form.Close();
+        }
+
+        [Fact]
         public void CancelClosesTheDialogWithoutAdding()
         {
             var controller = new Controller();

@@ -79,7 +79,7 @@ namespace CPSO.Forms
             if (pgData.SelectedObject is RBFMorphing.ViewBasePart viewPart)
             {
                 FeMesh fm = _controller.Model.Mesh;
-                if (_bindingList != null && fm.Parts.TryGetValue(viewPart.Name, out CaeMesh.BasePart part))
+                if (_bindingList != null && fm != null && fm.Parts.TryGetValue(viewPart.Name, out CaeMesh.BasePart part))
                 {
                     if (fm != null && part != null)
                     {
@@ -102,7 +102,7 @@ namespace CPSO.Forms
             else if (pgData.SelectedObject is RBFMorphing.ViewElementSet viewES)
             {
                 FeMesh fm = _controller.Model.Mesh;
-                if (_bindingList != null && fm.ElementSets.TryGetValue(viewES.Name, out FeElementSet es))
+                if (_bindingList != null && fm != null && fm.ElementSets.TryGetValue(viewES.Name, out FeElementSet es))
                 {
                     if (fm != null && es != null)
                     {
@@ -123,7 +123,7 @@ namespace CPSO.Forms
             else if (pgData.SelectedObject is RBFMorphing.ViewNodeSet viewNS)
             {
                 FeMesh fm = _controller.Model.Mesh;
-                if (_bindingList != null && fm.NodeSets.TryGetValue(viewNS.Name, out FeNodeSet ns))
+                if (_bindingList != null && fm != null && fm.NodeSets.TryGetValue(viewNS.Name, out FeNodeSet ns))
                 {
                     if (fm != null && ns != null)
                     {
@@ -144,7 +144,7 @@ namespace CPSO.Forms
             else if (pgData.SelectedObject is RBFMorphing.ViewSurface viewSurface)
             {
                 FeMesh fm = _controller.Model.Mesh;
-                if (_bindingList != null && fm.Surfaces.TryGetValue(viewSurface.Name, out FeSurface surface))
+                if (_bindingList != null && fm != null && fm.Surfaces.TryGetValue(viewSurface.Name, out FeSurface surface))
                 {
                     if (fm != null && surface != null)
                     {

@@ -16,7 +16,8 @@ namespace CPSO.Forms {
          if (_namePosition == null ) return 0;
          int namePositionX=0;
          int namePositionY=0;
-         if (_namePosition.TryGetValue(((ListViewItem)x).Text, out namePositionX) == true &&
+         // Both lookups run, so a text missing from the map counts as 0 whichever side it is on.
+         if (_namePosition.TryGetValue(((ListViewItem)x).Text, out namePositionX) == true &
             _namePosition.TryGetValue(((ListViewItem)y).Text, out namePositionY) == true) {
             namePositionX = _namePosition[((ListViewItem)x).Text];
             namePositionY = _namePosition[((ListViewItem)y).Text];

@@ -119,8 +119,9 @@ namespace CPSO.Forms
                             if (parentInfo != null)
                             {
                                 string anaconda = Path.Combine(parentInfo.FullName, "envs");
-                                envs.AddRange(Directory.GetDirectories(anaconda).Select(dir => new DirectoryInfo(dir))
-                                    .Where(info => info.Exists).Select(info => info.Name));
+                                if (Directory.Exists(anaconda))
+                                    envs.AddRange(Directory.GetDirectories(anaconda).Select(dir => new DirectoryInfo(dir))
+                                        .Where(info => info.Exists).Select(info => info.Name));
                             }
                         }
                     }
