@@ -1,7 +1,7 @@
 using System.ComponentModel.Design;
 using System.Linq;
 using System.Windows.Forms;
-namespace CPSO.Forms._92_Knowledge
+namespace CPSO.Forms
 {
     public class MyCollectionEditor : CollectionEditor
     {
