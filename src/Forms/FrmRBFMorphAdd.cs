@@ -22,10 +22,10 @@ namespace CPSO.Forms
         private Button btnCancel;
         private PropertyGrid pgData;
 
-        public FrmRBFMorphAdd(Controller ctx, BindingList<AbstractClass> list)
+        public FrmRBFMorphAdd(Controller controller, BindingList<AbstractClass> list)
         {
             this.InitializeComponent();
-            this._controller = ctx;
+            this._controller = controller;
             this._bindingList = list;
             // Manual placement lets a position set through IFormBase.Location take effect when the
             // form is shown.
@@ -81,7 +81,7 @@ namespace CPSO.Forms
                 FeMesh fm = _controller.Model.Mesh;
                 if (_bindingList != null && fm != null && fm.Parts.TryGetValue(viewPart.Name, out CaeMesh.BasePart part))
                 {
-                    if (fm != null && part != null)
+                    if (part != null)
                     {
                         // Duplicates are matched on both Method and Name, so a part and an element
                         // set with the same name can both be added.
@@ -104,7 +104,7 @@ namespace CPSO.Forms
                 FeMesh fm = _controller.Model.Mesh;
                 if (_bindingList != null && fm != null && fm.ElementSets.TryGetValue(viewES.Name, out FeElementSet es))
                 {
-                    if (fm != null && es != null)
+                    if (es != null)
                     {
                         if (_bindingList.Where(x => x.Method == EnumMorphMethod.ElementSet).Select(x => x.Name).Contains(viewES.Name))
                         {
@@ -125,7 +125,7 @@ namespace CPSO.Forms
                 FeMesh fm = _controller.Model.Mesh;
                 if (_bindingList != null && fm != null && fm.NodeSets.TryGetValue(viewNS.Name, out FeNodeSet ns))
                 {
-                    if (fm != null && ns != null)
+                    if (ns != null)
                     {
                         if (_bindingList.Where(x => x.Method == EnumMorphMethod.NodeSet).Select(x => x.Name).Contains(viewNS.Name))
                         {
@@ -146,7 +146,7 @@ namespace CPSO.Forms
                 FeMesh fm = _controller.Model.Mesh;
                 if (_bindingList != null && fm != null && fm.Surfaces.TryGetValue(viewSurface.Name, out FeSurface surface))
                 {
-                    if (fm != null && surface != null)
+                    if (surface != null)
                     {
                         if (_bindingList.Where(x => x.Method == EnumMorphMethod.Surface).Select(x => x.Name).Contains(viewSurface.Name))
                         {
@@ -173,15 +173,15 @@ namespace CPSO.Forms
                         {
                             try
                             {
-                                RBFMorphing.ImportedNodes fn = new RBFMorphing.ImportedNodes
+                                RBFMorphing.ImportedNodes importedNodes = new RBFMorphing.ImportedNodes
                                 {
                                     Name = viewImportFile.Name,
                                 };
                                 // The file is loaded before the entry is added, so a load that
                                 // throws leaves the list unchanged. Unlike the mesh branches,
                                 // nothing is written to the output.
-                                fn.LoadCsvFile(viewImportFile.FileFullPath);
-                                _bindingList.Add(fn);
+                                importedNodes.LoadCsvFile(viewImportFile.FileFullPath);
+                                _bindingList.Add(importedNodes);
                             }
                             catch (Exception ex)
                             {
@@ -201,14 +201,13 @@ namespace CPSO.Forms
 
         private void pgData_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
-            RBFMorphing.ViewImportFile viewFile = null;
             // PropertyDescriptor can be null for rows such as categories. The "== true" test
             // treats that case as no match.
             if (e.ChangedItem.PropertyDescriptor?.Name.Equals("FileFullPath") == true)
             {
                 if (s is PropertyGrid pgr)
                 {
-                    viewFile = pgr.SelectedObject as RBFMorphing.ViewImportFile;
+                    var viewFile = pgr.SelectedObject as RBFMorphing.ViewImportFile;
                     if (viewFile != null && string.IsNullOrEmpty(viewFile.Name))
                     {
                         if (File.Exists(viewFile.FileFullPath))
