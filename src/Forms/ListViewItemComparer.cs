@@ -7,7 +7,7 @@ namespace CPSO.Forms {
       private int _col;
       public ListViewItemComparer() : this(0, null) {
       }
-      private      Dictionary<string, int>  _namePosition = new Dictionary<string, int>();
+      private Dictionary<string, int> _namePosition;
       public ListViewItemComparer(int column, Dictionary<string, int> namePosition ) {
          _col = column;
          _namePosition = namePosition;
@@ -17,8 +17,8 @@ namespace CPSO.Forms {
          int namePositionX=0;
          int namePositionY=0;
          // Both lookups run, so a text missing from the map counts as 0 whichever side it is on.
-         if (_namePosition.TryGetValue(((ListViewItem)x).Text, out namePositionX) == true &
-            _namePosition.TryGetValue(((ListViewItem)y).Text, out namePositionY) == true) {
+         if (_namePosition.TryGetValue(((ListViewItem)x).Text, out namePositionX) &
+            _namePosition.TryGetValue(((ListViewItem)y).Text, out namePositionY)) {
             namePositionX = _namePosition[((ListViewItem)x).Text];
             namePositionY = _namePosition[((ListViewItem)y).Text];
          }

@@ -52,7 +52,7 @@ namespace CPSO.Forms
         [Editor(typeof(PythonFileNameEditor), typeof(UITypeEditor))]
         public string Script { get; set; }
 
-        private readonly DynamicCustomTypeDescriptor _dctd = null;
+        private readonly DynamicCustomTypeDescriptor _dctd;
 
         public ViewRBFMorphing(PythonSettings settings)
         {
@@ -118,9 +118,9 @@ namespace CPSO.Forms
                             var parentInfo = Directory.GetParent(parent);
                             if (parentInfo != null)
                             {
-                                string anaconda = Path.Combine(parentInfo.FullName, "envs");
-                                if (Directory.Exists(anaconda))
-                                    envs.AddRange(Directory.GetDirectories(anaconda).Select(dir => new DirectoryInfo(dir))
+                                string envsDirectory = Path.Combine(parentInfo.FullName, "envs");
+                                if (Directory.Exists(envsDirectory))
+                                    envs.AddRange(Directory.GetDirectories(envsDirectory).Select(dir => new DirectoryInfo(dir))
                                         .Where(info => info.Exists).Select(info => info.Name));
                             }
                         }
